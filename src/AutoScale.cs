@@ -27,7 +27,7 @@ public class AutoScale : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(resizeRatio.x, resizeRatio.y, 1.0f));
 	}
 
-	private IEnumerator MostrarAnuncions()
+	private IEnumerator MostrarAnuncios()
 	{
 		Advertisement.Initialize("YOUR_ADS_GAME_ID", false);
 		while (!Advertisement.isReady()) {

@@ -63,6 +63,6 @@ public class Constantes{
 	}
 
 	public void writeScore(int pMax){
-		LeerArchivo.WriteSMaxScore(pMax);
+		LeerArchivo.WriteMaxScore(pMax);
 	}
 }

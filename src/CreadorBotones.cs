@@ -48,18 +48,18 @@ public class CreadorBotones : MonoBehaviour {
 
 		//Crear los botones
 		for (int i = 0; i < (int)NumBotones; i++) {
-			int ramdom = getRandom(i);
-			CrearObjeto(PreBoton, new Vector3(PosX[ramdom],PosY[ramdom] , -2));
+			int vRandom = getRandom(i);
+			CrearObjeto(PreBoton, new Vector3(PosX[vRandom],PosY[vRandom] , -2));
 			yield return new WaitForSeconds(0.15f);
 		}
 		IncrementarBotones();
 	}
 
 	private GameObject CrearObjeto(GameObject pObjeto, Vector3 pPosicion){
-		GameObject vvvObjetoCreado = (GameObject)Instantiate(pObjeto);
-		vvvObjetoCreado.transform.parent = transform;
-		vvvObjetoCreado.transform.localPosition = pPosicion;
-		return vvvObjetoCreado;
+		GameObject vObjetoCreado = (GameObject)Instantiate(pObjeto);
+		vObjetoCreado.transform.parent = transform;
+		vObjetoCreado.transform.localPosition = pPosicion;
+		return vObjetoCreado;
 	}
 	private void IncrementarBotones(){
 		if(NumBotones < 4){
@@ -82,16 +82,16 @@ public class CreadorBotones : MonoBehaviour {
 		return vRandom;
 	}
 	private bool ComprobarRandom(int pNumero, int pPosicionRandom){
-		bool vExite= false;
+		bool vExiste= false;
 		for (int i = 0; i < pPosicionRandom; i++) {
-			vExite = Randoms[i] == pNumero;
-			if(vExite){
+			vExiste = Randoms[i] == pNumero;
+			if(vExiste){
 				break;
 			}
 		}
 		// A rejected value is stored too, but the next draw overwrites it, so only earlier indices
 		// are checked.
 		Randoms[pPosicionRandom] = pNumero;
-		return !vExite;
+		return !vExiste;
 	}
 }

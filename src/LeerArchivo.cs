@@ -14,7 +14,7 @@ public class LeerArchivo {
 		return File.ReadAllText(RutaMaxScore());
 	}
 
-	public static void WriteSMaxScore(int pMax){
+	public static void WriteMaxScore(int pMax){
 		File.WriteAllText(RutaMaxScore(), pMax.ToString());
 	}
 }

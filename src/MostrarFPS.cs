@@ -41,11 +41,11 @@ public class MostrarFPS : MonoBehaviour
 	}
 
 	private IEnumerator GetFPS(){
-		float mNumeroFramesInicial = Time.frameCount;
-		float mTiempoInicial = Time.time;
+		float vNumeroFramesInicial = Time.frameCount;
+		float vTiempoInicial = Time.time;
 		yield return new WaitForSeconds(1);
 		// Frames over elapsed game time, e.g. 30 frames in 1.0 s gives 30.00.
-		FPS = (Time.frameCount - mNumeroFramesInicial)/(Time.time - mTiempoInicial);
+		FPS = (Time.frameCount - vNumeroFramesInicial)/(Time.time - vTiempoInicial);
 	}
 
 }
