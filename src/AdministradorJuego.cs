@@ -10,7 +10,7 @@ public class AdministradorJuego : MonoBehaviour {
 
 	public static AdministradorJuego  GetInstancia(){
 		if(Instancia == null){
-			 Instancia = (AdministradorJuego)GameObject.FindObjectOfType<AdministradorJuego>();
+			 Instancia = GameObject.FindObjectOfType<AdministradorJuego>();
 		}
 		return Instancia;
 	}

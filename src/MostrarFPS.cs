@@ -26,8 +26,7 @@ public class MostrarFPS : MonoBehaviour
 			// FPS still holds the result of an earlier coroutine; the one started here finishes
 			// one second later.
 			StartCoroutine(GetFPS());
-			string format = System.String.Format("{0:F2} FPS",FPS);
-			guiText.text = format;
+			guiText.text = System.String.Format("{0:F2} FPS",FPS);
 			if( FPS < 10 )
 				guiText.material.color = Color.red;
 			else 

@@ -17,7 +17,7 @@ public class Reproductor : MonoBehaviour {
 	
 	public static Reproductor GetInstance(){
 		if(Instancia == null){
-			Instancia = (Reproductor)GameObject.FindObjectOfType<Reproductor>();
+			Instancia = GameObject.FindObjectOfType<Reproductor>();
 		}
 		return Instancia;
 	}
